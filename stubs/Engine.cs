@@ -139,7 +139,10 @@ namespace UnityEngine
                 Call(mb, "Update", null);
             Drawn.Clear();
             foreach (MonoBehaviour mb in Behaviours(true))
+            {
+                GUI.skin = null; // each script's OnGUI starts from the default skin
                 Call(mb, "OnGUI", null);
+            }
             click = null;
             touches = new Touch[0];
             while (doomed.Count > 0)
