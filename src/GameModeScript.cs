@@ -30,7 +30,7 @@ public class GameModeScript : MonoBehaviour {
 			}
 		}
 		if(fadeOut != 0){
-			if(audio.volume >= 0){
+			if(audio.volume > 0){
 				audio.volume -= .01f;
 			} else {
 				audio.Stop();
