@@ -233,9 +233,9 @@ public class GameScript : MonoBehaviour
     public virtual void insertScore(int score)
     {
         int num1 = 5;
-        // The key prefix is this exact string followed by the slot index 0 to 4. Changing it
-        // orphans scores already saved on the device.
-        string str2 = " Your Best Scores " + (object) "score";
+        // The key prefix is the current mode's title, as HiScoreGUI shows it, followed by the slot
+        // index 0 to 4. Changing it orphans scores already saved on the device.
+        string str2 = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + (object) "score";
         int index;
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
         ((CollectionBase) array).Clear();
@@ -851,6 +851,7 @@ public class GameScript : MonoBehaviour
                     if (!this.insertedScore)
                     {
                         this.insertScore(GameScript.gameScore);
+                        PlayerPrefs.SetInt("currentscore", GameScript.gameScore);
                         this.insertedScore = true;
                     }
                     Application.LoadLevel("HiScore_Scene");

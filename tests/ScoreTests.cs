@@ -10,6 +10,7 @@ public class ScoreTests
     public void InsertScoreMergesIntoTheFiveBest()
     {
         PlayerPrefs.DeleteAll();
+        GameScript.gameMode = GameScript.practiceMode;
         GameScript game = new GameObject("GameScript").AddComponent<GameScript>();
         game.insertScore(4);
         Assert.Equal(new[] { 4, 0, 0, 0, 0 }, Best());
