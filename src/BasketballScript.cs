@@ -110,8 +110,10 @@ public class BasketballScript : MonoBehaviour {
 				}
 				Destroy(rimSoundObject, 3f);
 				hitRim = true;
+				hitSomething = true;
 			}
 			if (other.gameObject.name == "basketballstand" || other.gameObject.name == "backboardCollision"){
+				hitSomething = true;
 				// Zeroing z velocity stops all motion toward or away from the backboard after
 				// contact.
 				Vector3 velocity = rigidbody.velocity;
