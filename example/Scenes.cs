@@ -47,11 +47,11 @@ public static class Scenes
         return go;
     }
 
-    static T Zone<T>(string name, float y) where T : MonoBehaviour
+    static void Zone<T>(string name, float y) where T : MonoBehaviour
     {
         GameObject zone = Place(name, 0f, y, 25f);
         zone.AddComponent<Collider>().isTrigger = true;
-        return zone.AddComponent<T>();
+        zone.AddComponent<T>();
     }
 
     static void MainMenu()

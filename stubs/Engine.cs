@@ -120,8 +120,6 @@ namespace UnityEngine
             levelFrame++;
             foreach (Timer t in timers.Where(t => t.due <= Now + 1e-6).ToList())
             {
-                if (!timers.Contains(t))
-                    continue;
                 if (t.repeat > 0f)
                     t.due += t.repeat;
                 else

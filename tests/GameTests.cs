@@ -80,6 +80,21 @@ public class GameTests
     }
 
     [Fact]
+    public void RandomPlayerPositionStaysInTheModesBoundsAndTimeReadsAsMinutesAndSeconds()
+    {
+        Play.Scene("Game_Scene1", ("gameMode", 1));
+        for (int i = 0; i < 20; i++)
+        {
+            Program.Run("send GameScript genRandomPlayerPosition");
+            Vector3 p = GameObject.Find("playerCube").transform.position;
+            Assert.InRange(p.x, -20f, 20f);
+            Assert.InRange(p.z, -27f, -18f);
+            Assert.Equal(7f, p.y);
+        }
+        Assert.Equal("02:05", Game.secondsToTimeString(125.7f));
+    }
+
+    [Fact]
     public void FreestyleScoresByDistanceAndTheRunOfHits()
     {
         Play.Scene("Game_Scene1", ("gameMode", 4));
