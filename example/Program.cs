@@ -16,8 +16,7 @@ public static class Program
         Engine.Spawned += go => Console.WriteLine("spawned " + go.name + " at " + go.transform.position);
         Engine.Log = line => Console.WriteLine("print: " + line);
         string scene = args.Length > 0 ? args[0] : "0";
-        Engine.Load(int.TryParse(scene, out int index) && index >= 0 && index < Engine.Build.Count ? Engine.Build[index].Key : scene);
-        Engine.Frame();
+        Run("load " + (int.TryParse(scene, out int index) && index >= 0 && index < Engine.Build.Count ? Engine.Build[index].Key : scene));
         string line;
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
