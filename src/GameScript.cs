@@ -193,7 +193,8 @@ public class GameScript : MonoBehaviour
 
     /// <summary>
     /// Called once a second by InvokeRepeating from Start. The whole-second clock only counts down
-    /// after the first ball grab sets isClockRunning, and it is held at a floor of 0.
+    /// after the first ball grab sets isClockRunning, and it is held at a floor of 0. Its end-of-time
+    /// work is practice's end, so it runs in practice mode only; the other modes end in FixedUpdate.
     /// </summary>
     public virtual void OnSecondTick()
     {
@@ -203,7 +204,7 @@ public class GameScript : MonoBehaviour
             this.timeleft = 0;
         // blewlastwhistle makes the end-of-time work run once, even though this tick keeps firing
         // at 0 every second.
-        if (this.timeleft == 0 && !this.blewlastwhistle)
+        if (this.timeleft == 0 && !this.blewlastwhistle && GameScript.gameMode == GameScript.practiceMode)
         {
             if (GameScript.sound_setting != 0)
             {
