@@ -23,9 +23,7 @@ public class MendTests
     {
         Play.Scene("Game_Scene1", ("gameMode", 1), ("music_setting", 1));
         Engine.Run(10f);
-        Vector2 grab = Play.BallOnScreen;
-        Engine.Finger(TouchPhase.Began, grab);
-        Engine.Finger(TouchPhase.Ended, grab + new Vector2(0, 200));
+        Play.GrabAndThrow();
         Play.Basket();
         Engine.Frame();
         Assert.Equal(300, GameScript.gameScore);
@@ -49,17 +47,15 @@ public class MendTests
     {
         Play.Scene("Game_Scene1", ("gameMode", 4), ("music_setting", 1));
         Engine.Run(6.02f);
-        Vector2 grab = Play.BallOnScreen;
-        Engine.Finger(TouchPhase.Began, grab);
-        Engine.Finger(TouchPhase.Ended, grab + new Vector2(0, 200));
+        Play.GrabAndThrow();
         Play.Basket();
         Engine.Frame();
         Engine.Run(1f);
         Play.Basket();
         Engine.Frame();
         int score = GameScript.gameScore;
-        for (int i = 0; i < 100 && Engine.Scene != "HiScore_Scene"; i++)
-            Engine.Run(1f);
+        Engine.Run(92f);
+        Assert.Equal("HiScore_Scene", Engine.Scene);
         Assert.Equal(new[] { " Your Best Scores ", "1)    " + score.ToString("000000"), "2)    000000" }, Play.Labels.Take(3));
         Assert.Equal(score, PlayerPrefs.GetInt("currentscore"));
     }

@@ -20,6 +20,14 @@ static class Play
     /// <summary>Where the first ball stands on the screen, in pixels from the bottom left.</summary>
     public static Vector2 BallOnScreen { get { Vector3 p = Camera.main.WorldToScreenPoint(Ball.transform.position); return new Vector2(p.x, p.y); } }
 
+    /// <summary>A touch at the ball's screen point grabs it, and one ending 200 pixels higher throws it.</summary>
+    public static void GrabAndThrow()
+    {
+        Vector2 grab = BallOnScreen;
+        Engine.Finger(TouchPhase.Began, grab);
+        Engine.Finger(TouchPhase.Ended, grab + new Vector2(0, 200));
+    }
+
     public static string Digit(string renderer) { return GameObject.Find(renderer).GetComponent<MeshRenderer>().materials[0].mainTexture.name; }
 
     public static string Clock { get { return Digit("ClockMinutesRenderer") + Digit("ClockTensRenderer") + Digit("ClockOnesRenderer"); } }
