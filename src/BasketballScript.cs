@@ -18,6 +18,7 @@ public class BasketballScript : MonoBehaviour {
 	public bool hitFloor = false;
 	public bool aboveRim = false;
 	public bool processedBasketball = false;
+	public bool scoredBasketball = false;
 	public Vector3 shootPosition;
 	
 	public void Start(){
@@ -36,8 +37,10 @@ public class BasketballScript : MonoBehaviour {
 	}
 
 	public void OnDisable () {
-		// A miss is recorded unless all three score flags are set when the ball is disabled.
-		if(hitScore1 == false || hitScore2 == false || hitScore3 == false){
+		// A miss is recorded unless the ball scored a basket, or all three score flags are set, when
+		// the ball is disabled. Update clears the flags of a basket it counts, so scoredBasketball
+		// remembers it.
+		if(scoredBasketball == false && (hitScore1 == false || hitScore2 == false || hitScore3 == false)){
 			GameScript.consecutiveMisses ++;
 			GameScript.totalMissCounter ++;
 			GameScript.consecutiveHits = 0;
@@ -65,6 +68,7 @@ public class BasketballScript : MonoBehaviour {
 				GameScript.consecutiveMisses = 0;
 				GameScript.toProcessScore = true;
 				processedBasketball = true;
+				scoredBasketball = true;
 				// Shots released at z of -12.5 or less also count as downtown baskets.
 				if(shootPosition.z <= -12.5f){
 					GameScript.toProcessDowntown = true;

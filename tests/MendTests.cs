@@ -67,6 +67,18 @@ public class MendTests
         Assert.Equal((false, true), Miss("hit floor"));
     }
 
+    [Fact]
+    public void ABallThatScoredIsNoMissWhenItIsDisabled()
+    {
+        Play.Scene("Game_Scene1", ("gameMode", 3));
+        Engine.Run(6.1f);
+        Play.Basket();
+        Engine.Run(2f);
+        Object.Destroy(Play.Ball);
+        Engine.Frame();
+        Assert.Equal((1, 0, 0), (GameScript.consecutiveHits, GameScript.consecutiveMisses, GameScript.totalMissCounter));
+    }
+
     /// <summary>The ball's contacts, then the ball disabled: (brick, air ball).</summary>
     static (bool, bool) Miss(params string[] contacts)
     {
