@@ -87,8 +87,9 @@ public void makeBlipSound()
 public void OnGUI() {
     GUI.skin = customSkin;
   
-    // Buttons are drawn only for a 480-high screen; other heights show just the background.
-    if (Screen.currentResolution.height == 480) {
+    // Buttons are drawn for the two screens that Awake sets up, 480 high and 800 or more high;
+    // other heights show just the background.
+    if (Screen.currentResolution.height == 480 || Screen.currentResolution.height >= 800) {
     	if(GUI.Button(RectAtCenter(Screen.width/2,Screen.height/4,130,50), "Play")) {
     		makeBlipSound();
     		// Play always starts practice mode; the other modes are not chosen here.

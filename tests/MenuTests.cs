@@ -11,6 +11,11 @@ public class MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("sound_setting"));
         Assert.Equal(1, PlayerPrefs.GetInt("music_setting"));
         Assert.True(GameObject.Find("MainMenuGUI").audio.isPlaying);
+        Engine.Device(480, 854);
+        Engine.Frame();
+        Assert.Equal(new[] { "Play", "SETTINGS", "HI SCORES", "QUIT" }, Engine.Drawn.Select(d => d.Text));
+        Engine.Device(320, 480);
+        Engine.Frame();
         Assert.True(Engine.Click("Play"));
         Engine.Run(0.04f);
         Assert.Equal(3, PlayerPrefs.GetInt("gameMode"));
