@@ -826,7 +826,7 @@ public class GameScript : MonoBehaviour
         {
             if ((UnityEngine.Object) this.warningSound != (UnityEngine.Object) null)
                 UnityEngine.Object.Destroy((UnityEngine.Object) this.warningSound);
-            if ((UnityEngine.Object) this.soundTrack != (UnityEngine.Object) null && PlayerPrefs.GetInt("music_setting") != 0)
+            if ((UnityEngine.Object) this.soundTrack != (UnityEngine.Object) null && this.music_setting != 0)
             {
                 if ((double) this.soundTrack.audio.volume > 0.0)
                     this.soundTrack.audio.volume = this.soundTrack.audio.volume - 0.0075f;
