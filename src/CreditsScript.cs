@@ -85,11 +85,12 @@ public class CreditsScript : MonoBehaviour {
 			}
 		}
 		if(fadeOut != 0){
-			if(audio.volume >= 0){
+			if(audio.volume > 0){
 				audio.volume -= .01f;
+			} else {
+				audio.Stop();
+				Application.LoadLevel(nextScene);
 			}
-			audio.Stop();
-			Application.LoadLevel(nextScene);
 		}
 		// After 65 seconds of accumulated time, the screen returns to the main menu without input.
 		if(exitDelay >= 65 && fadeOut == 0){

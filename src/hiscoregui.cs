@@ -63,14 +63,16 @@ if(fadeIn!=0 && fadeOut==0)
 		fadeIn=0;
 	}
 	
-	// The scene loads in the same frame fadeOut is set, so the volume drop only runs once before
-	// Stop.
+	// The volume drops by 0.01 per frame, and the scene loads once it reaches 0.
 	if(fadeOut!=0)
 	{
-		if(audio.volume>=0)
+		if(audio.volume>0)
 			audio.volume=audio.volume-0.01f;
-		audio.Stop();
-		Application.LoadLevel(nextScene);
+		else
+		{
+			audio.Stop();
+			Application.LoadLevel(nextScene);
+		}
 	}
 }
 public void Start()
