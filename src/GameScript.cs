@@ -1,8 +1,5 @@
 using System;
-using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class GameScript : MonoBehaviour
@@ -239,22 +236,22 @@ public class GameScript : MonoBehaviour
         string str2 = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + (object) "score";
         int index;
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
-        ((CollectionBase) array).Clear();
+        array.Clear();
         array.push((object) score);
-        MonoBehaviour.print((object) ((RuntimeServices.op_Addition("I pushed a ", (object) score))));
+        print("I pushed a " + score);
         for (index = 0; index < num1; ++index)
         {
             // Missing slots are seeded with 0 so that a first run still has six values to sort.
-            if (!PlayerPrefs.HasKey((RuntimeServices.op_Addition(str2, (object) index))))
-                PlayerPrefs.SetInt((RuntimeServices.op_Addition(str2, (object) index)), 0);
-            array.push((object) PlayerPrefs.GetInt((RuntimeServices.op_Addition(str2, (object) index))));
+            if (!PlayerPrefs.HasKey(str2 + index))
+                PlayerPrefs.SetInt(str2 + index, 0);
+            array.push(PlayerPrefs.GetInt(str2 + index));
         }
         // Sort is ascending, so Reverse puts the best score at index 0.
         array.Sort();
         array.Reverse();
         MonoBehaviour.print((object) array);
         for (index = 0; index < num1; ++index)
-            PlayerPrefs.SetInt((RuntimeServices.op_Addition(str2, (object) index)), RuntimeServices.UnboxInt32(array[index]));
+            PlayerPrefs.SetInt(str2 + index, (int) array[index]);
     }
 
     public virtual float genShootPower()
@@ -272,15 +269,15 @@ public class GameScript : MonoBehaviour
     }
 
     /// <summary>
-    /// parseInt drops the fraction, then the seconds are split into minutes and seconds. For
+    /// The cast to int drops the fraction, then the seconds are split into minutes and seconds. For
     /// example, 125.7 gives "02:05". Minutes are not capped, so 6000 seconds gives "100:00".
     /// </summary>
     public virtual string secondsToTimeString(float seconds)
     {
-        int num1 = UnityBuiltins.parseInt(seconds);
+        int num1 = (int) seconds;
         int num2 = (int) ((long) num1 / 60L);
         int num3 = (int) (checked (num1 - num2 * 60));
-        return (RuntimeServices.op_Addition((RuntimeServices.op_Addition(GameScript.padNumber(num2), ":")), GameScript.padNumber(num3)));
+        return GameScript.padNumber(num2) + ":" + GameScript.padNumber(num3);
     }
 
     /// <summary>
@@ -290,8 +287,8 @@ public class GameScript : MonoBehaviour
     public static string padNumber(int n)
     {
         if (n >= 10)
-            return (RuntimeServices.op_Addition(string.Empty, (object) n));
-        return (RuntimeServices.op_Addition("0", (object) n));
+            return "" + n;
+        return "0" + n;
     }
 
     /// <summary>
@@ -309,16 +306,16 @@ public class GameScript : MonoBehaviour
                     if (n >= 10000)
                     {
                         if (n >= 100000)
-                            return RuntimeServices.op_Addition(string.Empty, (object) n);
-                        return (RuntimeServices.op_Addition("0", (object) n));
+                            return "" + n;
+                        return "0" + n;
                     }
-                    return (RuntimeServices.op_Addition("00", (object) n));
+                    return "00" + n;
                 }
-                return (RuntimeServices.op_Addition("000", (object) n));
+                return "000" + n;
             }
-            return (RuntimeServices.op_Addition("0000", (object) n));
+            return "0000" + n;
         }
-        return (RuntimeServices.op_Addition("00000", (object) n));
+        return "00000" + n;
     }
 
     /// <summary>
@@ -739,7 +736,7 @@ public class GameScript : MonoBehaviour
             // A freestyle hit scores distance*20 plus 100 for each previous consecutive hit. For
             // example, a 15-unit shot on the 3rd hit scores 300 + 200 = 500.
             if (GameScript.gameMode == GameScript.freeStyleMode)
-                GameScript.gameScore = (int) (checked (GameScript.gameScore + ((long) UnityBuiltins.parseInt(this.shootDistance()) * 20L + (long) ((GameScript.consecutiveHits - 1) * 100))));
+                GameScript.gameScore = (int) (checked (GameScript.gameScore + ((long) (int) this.shootDistance() * 20L + (long) ((GameScript.consecutiveHits - 1) * 100))));
             // A three-point hit scores 300 plus 50 for each previous consecutive hit. For example,
             // the 3rd hit scores 400.
             if (GameScript.gameMode == GameScript.threePointMode)

@@ -1,5 +1,5 @@
 // Working replacement for the UnityScript runtime's UnityScript.Lang: Array, the growable list of
-// UnityScript code, and UnityBuiltins.parseInt. Only the members the scripts call.
+// UnityScript code. Only the members the scripts call.
 using System.Collections;
 using System.Linq;
 
@@ -20,11 +20,5 @@ namespace UnityScript.Lang
         public void Reverse() { InnerList.Reverse(); }
 
         public override string ToString() { return string.Join(",", InnerList.Cast<object>()); }
-    }
-
-    public static class UnityBuiltins
-    {
-        /// <summary>Drops the fraction.</summary>
-        public static int parseInt(float value) { return (int) value; }
     }
 }
