@@ -196,7 +196,7 @@ public class GameScript : MonoBehaviour
     public virtual void OnSecondTick()
     {
         if (this.isClockRunning)
-            this.timeleft = (int) (checked (this.timeleft - 1));
+            this.timeleft--;
         if (this.timeleft < 0)
             this.timeleft = 0;
         // blewlastwhistle makes the end-of-time work run once, even though this tick keeps firing
@@ -207,8 +207,7 @@ public class GameScript : MonoBehaviour
             {
                 // Each sound is a spawned object that plays on its own and is destroyed after 3
                 // seconds, so it never needs manual cleanup.
-                UnityEngine.Object gameObject = UnityEngine.Object.Instantiate((UnityEngine.Object) this.whistleSound, this.transform.position, Quaternion.identity);
-                UnityEngine.Object.Destroy((UnityEngine.Object) gameObject, 3f);
+                Destroy(Instantiate(this.whistleSound, this.transform.position, Quaternion.identity), 3f);
             }
             this.blewlastwhistle = true;
             // The hit count is saved to the best-score list and under "currentscore" before the
@@ -217,7 +216,7 @@ public class GameScript : MonoBehaviour
             PlayerPrefs.SetInt("currentscore", GameScript.consecutiveHits);
             this.Invoke("gotohighscores", 3f);
         }
-        if ((int) this.timeleft >= 0)
+        if (this.timeleft >= 0)
             return;
         this.timeUp = true;
     }
@@ -233,11 +232,11 @@ public class GameScript : MonoBehaviour
         int num1 = 5;
         // The key prefix is the current mode's title, as HiScoreGUI shows it, followed by the slot
         // index 0 to 4. Changing it orphans scores already saved on the device.
-        string str2 = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + (object) "score";
+        string str2 = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + "score";
         int index;
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
         array.Clear();
-        array.push((object) score);
+        array.push(score);
         print("I pushed a " + score);
         for (index = 0; index < num1; ++index)
         {
@@ -249,7 +248,7 @@ public class GameScript : MonoBehaviour
         // Sort is ascending, so Reverse puts the best score at index 0.
         array.Sort();
         array.Reverse();
-        MonoBehaviour.print((object) array);
+        print(array);
         for (index = 0; index < num1; ++index)
             PlayerPrefs.SetInt(str2 + index, (int) array[index]);
     }
@@ -258,14 +257,14 @@ public class GameScript : MonoBehaviour
     {
         // The power is a fixed 1.5% of the way from minPower to maxPower. In three-point mode (27
         // to 38) that gives 27 + 11 * 0.015 = 27.165.
-        return (float) ((double) (GameScript.maxPower - GameScript.minPower) * 0.0149999996647239 + (double) GameScript.minPower);
+        return (GameScript.maxPower - GameScript.minPower) * 0.015f + GameScript.minPower;
     }
 
     public virtual float genShootAngle()
     {
         // shootAngle is a 0..1 fraction of the 40 to 50 degree span. Start sets 0.5, which gives
         // 45 degrees.
-        return (float) ((double) (GameScript.maxAngle - GameScript.minAngle) * (double) GameScript.shootAngle + (double) GameScript.minAngle);
+        return (GameScript.maxAngle - GameScript.minAngle) * GameScript.shootAngle + GameScript.minAngle;
     }
 
     /// <summary>
@@ -275,8 +274,8 @@ public class GameScript : MonoBehaviour
     public virtual string secondsToTimeString(float seconds)
     {
         int num1 = (int) seconds;
-        int num2 = (int) ((long) num1 / 60L);
-        int num3 = (int) (checked (num1 - num2 * 60));
+        int num2 = num1 / 60;
+        int num3 = num1 - num2 * 60;
         return GameScript.padNumber(num2) + ":" + GameScript.padNumber(num3);
     }
 
@@ -327,13 +326,13 @@ public class GameScript : MonoBehaviour
         float y1 = r.y;
         float x2 = r.x + r.width;
         float y2 = r.y + r.height;
-        bool flag = (double) p.x >= (double) x1;
+        bool flag = p.x >= x1;
         if (flag)
-            flag = (double) p.y >= (double) y1;
+            flag = p.y >= y1;
         if (flag)
-            flag = (double) p.x <= (double) x2;
+            flag = p.x <= x2;
         if (flag)
-            flag = (double) p.y <= (double) y2;
+            flag = p.y <= y2;
         return flag;
     }
 
@@ -343,7 +342,7 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual Rect RectAtCenter(int x1, int y1, int x2, int y2)
     {
-        return (checked (new Rect((float) (x1 - (long) x2 / 2L), (float) (y1 - (long) y2 / 2L), (float) x2, (float) y2)));
+        return new Rect(x1 - x2 / 2, y1 - y2 / 2, x2, y2);
     }
 
     /// <summary>
@@ -391,9 +390,9 @@ public class GameScript : MonoBehaviour
         float num2 = (this.zUpperBound + this.zLowerBound) / 2f;
         float num3 = Mathf.Abs((this.xUpperBound - this.xLowerBound) / 2f);
         float num4 = Mathf.Abs((this.zUpperBound - this.zLowerBound) / 2f);
-        if ((double) UnityEngine.Random.value < 0.5)
+        if (UnityEngine.Random.value < 0.5f)
             num3 = -num3;
-        if ((double) UnityEngine.Random.value < 0.5)
+        if (UnityEngine.Random.value < 0.5f)
             num4 = -num4;
         float num5 = num3 * UnityEngine.Random.value;
         float num6 = num4 * UnityEngine.Random.value;
@@ -412,16 +411,16 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual void initControls()
     {
-        this.forwardButtonRect = checked (this.RectAtCenter((int) GameScript.centerControl.x, (int) ((double) GameScript.centerControl.y - (double) this.buttonSize.y * 1.5), (int) ((double) this.buttonSize.x * 2.0), (int) ((double) this.buttonSize.y * 1.25)));
-        this.backButtonRect = checked (this.RectAtCenter((int) GameScript.centerControl.x, (int) ((double) GameScript.centerControl.y + (double) this.buttonSize.y * 1.5), (int) ((double) this.buttonSize.x * 2.0), (int) ((double) this.buttonSize.y * 1.25)));
-        this.moveLeftButtonRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x - (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) this.buttonSize.y));
-        this.moveRightButtonRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x + (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) this.buttonSize.y));
-        this.moveLeftButtonTouchRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x - (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) ((double) this.buttonSize.y * 2.0)));
-        this.moveRightButtonTouchRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x + (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) ((double) this.buttonSize.y * 2.0)));
-        this.rotateLeftButtonRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x - (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) this.buttonSize.y));
-        this.rotateRightButtonRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x + (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) this.buttonSize.y));
-        this.rotateLeftButtonTouchRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x - (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) ((double) this.buttonSize.y * 2.0)));
-        this.rotateRightButtonTouchRect = checked (this.RectAtCenter((int) ((double) GameScript.centerControl.x + (double) this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) ((double) this.buttonSize.x * 3.0), (int) ((double) this.buttonSize.y * 2.0)));
+        this.forwardButtonRect = this.RectAtCenter((int) GameScript.centerControl.x, (int) (GameScript.centerControl.y - this.buttonSize.y * 1.5), (int) (this.buttonSize.x * 2.0), (int) (this.buttonSize.y * 1.25));
+        this.backButtonRect = this.RectAtCenter((int) GameScript.centerControl.x, (int) (GameScript.centerControl.y + this.buttonSize.y * 1.5), (int) (this.buttonSize.x * 2.0), (int) (this.buttonSize.y * 1.25));
+        this.moveLeftButtonRect = this.RectAtCenter((int) (GameScript.centerControl.x - this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) this.buttonSize.y);
+        this.moveRightButtonRect = this.RectAtCenter((int) (GameScript.centerControl.x + this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) this.buttonSize.y);
+        this.moveLeftButtonTouchRect = this.RectAtCenter((int) (GameScript.centerControl.x - this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) (this.buttonSize.y * 2.0));
+        this.moveRightButtonTouchRect = this.RectAtCenter((int) (GameScript.centerControl.x + this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) (this.buttonSize.y * 2.0));
+        this.rotateLeftButtonRect = this.RectAtCenter((int) (GameScript.centerControl.x - this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) this.buttonSize.y);
+        this.rotateRightButtonRect = this.RectAtCenter((int) (GameScript.centerControl.x + this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) this.buttonSize.y);
+        this.rotateLeftButtonTouchRect = this.RectAtCenter((int) (GameScript.centerControl.x - this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) (this.buttonSize.y * 2.0));
+        this.rotateRightButtonTouchRect = this.RectAtCenter((int) (GameScript.centerControl.x + this.buttonSize.x * 4.0), (int) GameScript.centerControl.y, (int) (this.buttonSize.x * 3.0), (int) (this.buttonSize.y * 2.0));
     }
 
     /// <summary>
@@ -473,7 +472,7 @@ public class GameScript : MonoBehaviour
 
     public virtual void makeballs()
     {
-        UnityEngine.Object.Instantiate((UnityEngine.Object) this.balls, this.balldrop.position, this.balldrop.rotation);
+        Instantiate(this.balls, this.balldrop.position, this.balldrop.rotation);
     }
 
     /// <summary>
@@ -543,7 +542,7 @@ public class GameScript : MonoBehaviour
 
     public virtual void updatePlayer()
     {
-        MonoBehaviour.print((object) "inside update player");
+        print("inside update player");
     }
 
     public virtual void Awake()
@@ -575,7 +574,7 @@ public class GameScript : MonoBehaviour
             // stacount counts consecutive stationary samples across all touches. Any
             // non-stationary touch resets it.
             if (touch.phase == TouchPhase.Stationary)
-                this.stacount = (int) (checked (this.stacount + 1));
+                this.stacount++;
             else
                 this.stacount = 0;
             // After more than 100 stationary samples (about 2 seconds at a 0.02 s step), the held
@@ -583,7 +582,7 @@ public class GameScript : MonoBehaviour
             if (this.stacount > 100)
             {
                 this.hasaball = false;
-                if ((UnityEngine.Object) this.theball && (UnityEngine.Object) this.theball.rigidbody)
+                if (this.theball && this.theball.rigidbody)
                 {
                     this.theball.rigidbody.isKinematic = false;
                     this.theball.rigidbody.useGravity = true;
@@ -596,10 +595,10 @@ public class GameScript : MonoBehaviour
                     // The pick ray comes from Input.mousePosition rather than from this touch.
                     // Only non-kinematic rigidbodies tagged "ball" within 100 units can be
                     // grabbed.
-                    this.hitsomething = Physics.Raycast(UnityEngine.Camera.main.ScreenPointToRay(Input.mousePosition), out this.hit, 100.0f);
+                    this.hitsomething = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out this.hit, 100f);
                     if (this.hitsomething)
                     {
-                        if ((UnityEngine.Object) this.hit.rigidbody == (UnityEngine.Object) null || this.hit.rigidbody.isKinematic)
+                        if (this.hit.rigidbody == null || this.hit.rigidbody.isKinematic)
                             this.hasaball = false;
                         else if (this.hit.transform.tag == "ball")
                         {
@@ -612,7 +611,7 @@ public class GameScript : MonoBehaviour
                                 this.calledhoopmover = true;
                             }
                             this.theball = this.hit.rigidbody;
-                            if ((UnityEngine.Object) this.theball.rigidbody != (UnityEngine.Object) null)
+                            if (this.theball.rigidbody != null)
                             {
                                 this.theball.rigidbody.isKinematic = false;
                                 this.theball.rigidbody.useGravity = true;
@@ -628,7 +627,7 @@ public class GameScript : MonoBehaviour
                             // Maps the touch x across the screen width to a hands x of
                             // -0.15..0.75. The ball x is then hands*2.4-0.75, about -1.11..1.05,
                             // with y fixed at 7.6 and z at 15.2.
-                            grabHandsPosition.x = touch.position.x / (float) UnityEngine.Screen.currentResolution.width * 0.9f - 0.15f;
+                            grabHandsPosition.x = touch.position.x / Screen.currentResolution.width * 0.9f - 0.15f;
                             this.hands.transform.position = grabHandsPosition;
                             ballPosition = this.theball.transform.position;
                             ballPosition.x = this.hands.transform.position.x * 2.4f - 0.75f;
@@ -645,13 +644,13 @@ public class GameScript : MonoBehaviour
                 this.fingerloc1 = touch.position;
                 this.time1 = Time.time;
                 Vector3 handsPosition = this.hands.transform.position;
-                handsPosition.x = touch.position.x / (float) UnityEngine.Screen.currentResolution.width * 0.9f - 0.15f;
+                handsPosition.x = touch.position.x / Screen.currentResolution.width * 0.9f - 0.15f;
                 this.hands.transform.position = handsPosition;
             }
             else if (touch.phase == TouchPhase.Moved)
             {
                 Vector3 handsPosition = this.hands.transform.position;
-                handsPosition.x = touch.position.x / (float) UnityEngine.Screen.currentResolution.width * 0.9f - 0.15f;
+                handsPosition.x = touch.position.x / Screen.currentResolution.width * 0.9f - 0.15f;
                 this.hands.transform.position = handsPosition;
                 // flag is always true here, so this only checks whether a ball is held.
                 if (this.hasaball == flag)
@@ -663,12 +662,12 @@ public class GameScript : MonoBehaviour
                     ballPosition.z = 15.2f;
                     this.theball.transform.position = ballPosition;
                 }
-                else if ((UnityEngine.Object) this.theball != (UnityEngine.Object) null && (UnityEngine.Object) this.theball.rigidbody != (UnityEngine.Object) null)
+                else if (this.theball != null && this.theball.rigidbody != null)
                     this.theball.rigidbody.useGravity = true;
             }
             else if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled)
             {
-                if ((UnityEngine.Object) this.theball != (UnityEngine.Object) null && (UnityEngine.Object) this.theball.rigidbody != (UnityEngine.Object) null)
+                if (this.theball != null && this.theball.rigidbody != null)
                 {
                     this.theball.rigidbody.useGravity = true;
                     this.theball.rigidbody.isKinematic = false;
@@ -676,21 +675,21 @@ public class GameScript : MonoBehaviour
                 // The throw is taken from the drag between the touch's Began and Ended positions.
                 this.fingerloc2 = touch.position;
                 this.time2 = Time.time;
-                this.throwforce = (Vector3) (this.fingerloc2 - this.fingerloc1);
+                this.throwforce = this.fingerloc2 - this.fingerloc1;
                 // The vertical drag is made positive and capped at 400 pixels, then normalized to
                 // 0..1. Horizontal drag is capped at 300 only from above before being divided by
                 // 300.
                 this.throwforce.y = Mathf.Abs(this.throwforce.y);
-                if ((double) this.throwforce.y > 400.0)
+                if (this.throwforce.y > 400f)
                     this.throwforce.y = 400f;
-                if ((double) this.throwforce.x > 300.0)
+                if (this.throwforce.x > 300f)
                     this.throwforce.x = 300f;
                 this.throwforce.y = this.throwforce.y / 400f;
                 this.throwforce.x = this.throwforce.x / 300f;
                 // One normalized vertical value drives both the up and the forward velocity. For
                 // example, a 200-pixel upward drag gives 0.5 * 15 = 7.5 on y and on z.
                 this.speedtoapply.y = this.throwforce.y * 15f;
-                if ((UnityEngine.Object) this.theball != (UnityEngine.Object) null && this.hasaball)
+                if (this.theball != null && this.hasaball)
                 {
                     // VelocityChange adds the velocity directly, ignoring the ball's mass. The
                     // throw applies only if a ball was being held.
@@ -716,7 +715,6 @@ public class GameScript : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        GameObject original1 = (GameObject) null;
         // The toProcess* flags are static, so they can be raised elsewhere and are consumed here
         // once per step.
         this.processGameTouches();
@@ -732,15 +730,15 @@ public class GameScript : MonoBehaviour
             GameScript.shotBall = false;
             GameScript.toProcessScore = false;
             if (GameScript.sound_setting != 0)
-                UnityEngine.Object.Destroy((UnityEngine.Object) UnityEngine.Object.Instantiate((UnityEngine.Object) this.successSound, this.transform.position, Quaternion.identity), 3f);
+                Destroy(Instantiate(this.successSound, this.transform.position, Quaternion.identity), 3f);
             // A freestyle hit scores distance*20 plus 100 for each previous consecutive hit. For
             // example, a 15-unit shot on the 3rd hit scores 300 + 200 = 500.
             if (GameScript.gameMode == GameScript.freeStyleMode)
-                GameScript.gameScore = (int) (checked (GameScript.gameScore + ((long) (int) this.shootDistance() * 20L + (long) ((GameScript.consecutiveHits - 1) * 100))));
+                GameScript.gameScore += (int) this.shootDistance() * 20 + (GameScript.consecutiveHits - 1) * 100;
             // A three-point hit scores 300 plus 50 for each previous consecutive hit. For example,
             // the 3rd hit scores 400.
             if (GameScript.gameMode == GameScript.threePointMode)
-                GameScript.gameScore = checked (GameScript.gameScore + (300 + (GameScript.consecutiveHits - 1) * 50));
+                GameScript.gameScore += 300 + (GameScript.consecutiveHits - 1) * 50;
         }
         if (GameScript.gameMode == GameScript.practiceMode)
         {
@@ -750,11 +748,11 @@ public class GameScript : MonoBehaviour
             if (!this.timeUp)
             {
                 this.ScoreOnesRenderer.materials[0].mainTexture = this.ScoreDigitTextures[GameScript.consecutiveHits % 10];
-                this.ScoreTensRenderer.materials[0].mainTexture = this.ScoreDigitTextures[Mathf.FloorToInt((float) ((long) GameScript.consecutiveHits / 10L))];
+                this.ScoreTensRenderer.materials[0].mainTexture = this.ScoreDigitTextures[Mathf.FloorToInt(GameScript.consecutiveHits / 10)];
                 // Splits timeleft into three digits. For example, 90 gives minutes 1, tens 3 and
                 // ones 0. The digit arrays must hold at least 10 textures.
-                this.ClockMinutes = Mathf.FloorToInt((float) ((long) this.timeleft / 60L));
-                this.ClockTensDigit = Mathf.FloorToInt((float) ((long) checked ((int) ((long) this.timeleft - (long) this.ClockMinutes * 60L)) / 10L));
+                this.ClockMinutes = Mathf.FloorToInt(this.timeleft / 60);
+                this.ClockTensDigit = Mathf.FloorToInt((this.timeleft - this.ClockMinutes * 60) / 10);
                 this.ClockMinutesRenderer.materials[0].mainTexture = this.ClockDigitTextures[this.ClockMinutes];
                 this.ClockTensRenderer.materials[0].mainTexture = this.ClockDigitTextures[this.ClockTensDigit];
                 this.ClockOnesRenderer.materials[0].mainTexture = this.ClockDigitTextures[this.timeleft % 10];
@@ -767,20 +765,19 @@ public class GameScript : MonoBehaviour
             this.genRandomPlayerPosition();
             GameScript.timeToMove = false;
         }
-        this.delayNewBall = (float) ((double) this.delayNewBall + (double) Time.deltaTime);
+        this.delayNewBall += Time.deltaTime;
         if (this.makeWhistle && GameScript.sound_setting != 0 && GameScript.gameMode == GameScript.practiceMode)
         {
-            original1 = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.whistleSound, this.transform.position, Quaternion.identity);
+            Destroy(Instantiate(this.whistleSound, this.transform.position, Quaternion.identity), 3f);
             this.makeWhistle = false;
-            UnityEngine.Object.Destroy((UnityEngine.Object) original1, 3f);
         }
         if (!this.gameOn && !this.gameOver)
-            this.delayGameStart = (float) ((double) this.delayGameStart + (double) Time.deltaTime);
+            this.delayGameStart += Time.deltaTime;
         // Practice mode forces the start delay past 1 second, so it starts at once. Other modes
         // wait about 1 second.
         if (GameScript.gameMode == GameScript.practiceMode)
             this.delayGameStart = 2f;
-        if ((double) this.delayGameStart > 1.0 && !this.gameOn)
+        if (this.delayGameStart > 1f && !this.gameOn)
         {
             this.gameOn = true;
             this.delayGameStart = 0.0f;
@@ -788,23 +785,23 @@ public class GameScript : MonoBehaviour
             // A gameMode of 0 never gets a soundtrack.
             if (this.music_setting != 0 && GameScript.gameMode != 0)
             {
-                if ((double) UnityEngine.Random.value > 0.5)
-                    this.soundTrack = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.soundTrack1, this.transform.position, Quaternion.identity);
+                if (UnityEngine.Random.value > 0.5f)
+                    this.soundTrack = (GameObject) Instantiate(this.soundTrack1, this.transform.position, Quaternion.identity);
                 else
-                    this.soundTrack = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.soundTrack2, this.transform.position, Quaternion.identity);
+                    this.soundTrack = (GameObject) Instantiate(this.soundTrack2, this.transform.position, Quaternion.identity);
             }
         }
-        if ((double) this.timeLeft > 0.0 && this.gameOn)
+        if (this.timeLeft > 0f && this.gameOn)
         {
             if (GameScript.gameMode != GameScript.practiceMode)
-                this.timeLeft = (float) ((double) this.timeLeft - (double) Time.deltaTime);
-            if ((double) this.timeLeft < 10.0 && !this.timeOut && GameScript.sound_setting != 0 && GameScript.gameMode != GameScript.practiceMode)
+                this.timeLeft -= Time.deltaTime;
+            if (this.timeLeft < 10f && !this.timeOut && GameScript.sound_setting != 0 && GameScript.gameMode != GameScript.practiceMode)
             {
                 this.timeOut = true;
-                this.warningSound = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.timeOutSound, this.transform.position, Quaternion.identity);
+                this.warningSound = (GameObject) Instantiate(this.timeOutSound, this.transform.position, Quaternion.identity);
                 // The warning sound is destroyed when the remaining time runs out, so it lasts
                 // exactly to zero.
-                UnityEngine.Object.Destroy((UnityEngine.Object) this.warningSound, this.timeLeft);
+                Destroy(this.warningSound, this.timeLeft);
             }
         }
         else if (!this.gameOver && this.gameOn || this.quitGame)
@@ -821,19 +818,19 @@ public class GameScript : MonoBehaviour
         // changes.
         if (this.gameOver && !this.gameOn || this.quitGame)
         {
-            if ((UnityEngine.Object) this.warningSound != (UnityEngine.Object) null)
-                UnityEngine.Object.Destroy((UnityEngine.Object) this.warningSound);
-            if ((UnityEngine.Object) this.soundTrack != (UnityEngine.Object) null && this.music_setting != 0)
+            if (this.warningSound != null)
+                Destroy(this.warningSound);
+            if (this.soundTrack != null && this.music_setting != 0)
             {
-                if ((double) this.soundTrack.audio.volume > 0.0)
-                    this.soundTrack.audio.volume = this.soundTrack.audio.volume - 0.0075f;
-                if ((double) this.soundTrack.audio.volume <= 0.0)
-                    UnityEngine.Object.Destroy((UnityEngine.Object) this.soundTrack);
+                if (this.soundTrack.audio.volume > 0f)
+                    this.soundTrack.audio.volume -= 0.0075f;
+                if (this.soundTrack.audio.volume <= 0f)
+                    Destroy(this.soundTrack);
             }
-            if ((UnityEngine.Object) this.soundTrack == (UnityEngine.Object) null)
+            if (this.soundTrack == null)
             {
-                this.delayGameEnd = (float) ((double) this.delayGameEnd + (double) Time.deltaTime);
-                if ((double) this.delayGameEnd >= 2.0)
+                this.delayGameEnd += Time.deltaTime;
+                if (this.delayGameEnd >= 2f)
                 {
                     // Practice, quitting or a zero score go back to the menu without saving.
                     if (GameScript.gameMode == GameScript.practiceMode || this.quitGame || GameScript.gameScore == 0)
@@ -842,7 +839,7 @@ public class GameScript : MonoBehaviour
                         return;
                     }
                 }
-                if ((double) this.delayGameEnd >= 2.0)
+                if (this.delayGameEnd >= 2f)
                 {
                     // insertedScore keeps the score from being saved twice, because LoadLevel
                     // finishes at the end of the frame and this path can run again before then.
@@ -863,21 +860,21 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual void calculateFPS()
     {
-        this.fpsTimer = (float) ((double) this.fpsTimer + (double) Time.deltaTime);
-        if ((double) this.fpsTimer >= 1.0)
+        this.fpsTimer += Time.deltaTime;
+        if (this.fpsTimer >= 1f)
         {
             this.numFrames = 0;
             this.fpsTimer = 0.0f;
         }
         else
-            this.numFrames = (int) (checked (this.numFrames + 1));
+            this.numFrames++;
     }
 
     public virtual void OnGUI()
     {
         // The y expression reduces to 32, so the 50x32 BACK button is centered at (screen width /
         // 10, 32).
-        if (GUI.Button(this.RectAtCenter(UnityEngine.Screen.width / 10, (int) (checked (UnityEngine.Screen.height - (long) UnityEngine.Screen.height + 32L)), 50, 32), "BACK"))
+        if (GUI.Button(this.RectAtCenter(Screen.width / 10, Screen.height - Screen.height + 32, 50, 32), "BACK"))
         {
             // quitGame is set before the load so that any remaining FixedUpdate takes the quit
             // path.
@@ -888,8 +885,7 @@ public class GameScript : MonoBehaviour
 
     public virtual void shootBall()
     {
-        this.playerShootAttempts = (int) (checked (this.playerShootAttempts + 1));
-        GameObject gameObject = (GameObject) null;
+        this.playerShootAttempts++;
         this.forwardVelocity = 0.0f;
         this.backVelocity = 0.0f;
         this.leftVelocity = 0.0f;
@@ -897,12 +893,12 @@ public class GameScript : MonoBehaviour
         this.playerup = this.playerCube.transform.position;
         // The ball spawns 1 unit above the player cube.
         this.playerup.y = this.playerCube.transform.position.y + 1f;
-        gameObject = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) this.ball, this.playerup, Quaternion.identity);
+        GameObject newBall = (GameObject) Instantiate(this.ball, this.playerup, Quaternion.identity);
         Vector3 vector = this.genShootingVelocity(this.genShootPower(), this.playerCube.transform.eulerAngles.y, this.genShootAngle());
         // A random jitter of ±0.1 on each axis keeps repeated shots from landing identically.
-        gameObject.rigidbody.velocity = vector + new Vector3(-0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value);
+        newBall.rigidbody.velocity = vector + new Vector3(-0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value);
         // Backspin around x scales with power. For example, a power of 27.165 gives 81.5.
-        gameObject.rigidbody.angularVelocity = new Vector3(this.genShootPower() * 3f, 0.0f, 0.0f);
+        newBall.rigidbody.angularVelocity = new Vector3(this.genShootPower() * 3f, 0.0f, 0.0f);
         GameScript.shotBall = true;
     }
 }
