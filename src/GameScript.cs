@@ -229,28 +229,28 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual void insertScore(int score)
     {
-        int num1 = 5;
+        int count = 5;
         // The key prefix is the current mode's title, as HiScoreGUI shows it, followed by the slot
         // index 0 to 4. Changing it orphans scores already saved on the device.
-        string str2 = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + "score";
+        string key = (GameScript.gameMode == GameScript.threePointMode ? "THREE POINT CHALLENGE " : GameScript.gameMode == GameScript.horseMode ? "HORSE CHALLENGE " : " Your Best Scores ") + "score";
         int index;
         UnityScript.Lang.Array array = new UnityScript.Lang.Array();
         array.Clear();
         array.push(score);
         print("I pushed a " + score);
-        for (index = 0; index < num1; ++index)
+        for (index = 0; index < count; ++index)
         {
             // Missing slots are seeded with 0 so that a first run still has six values to sort.
-            if (!PlayerPrefs.HasKey(str2 + index))
-                PlayerPrefs.SetInt(str2 + index, 0);
-            array.push(PlayerPrefs.GetInt(str2 + index));
+            if (!PlayerPrefs.HasKey(key + index))
+                PlayerPrefs.SetInt(key + index, 0);
+            array.push(PlayerPrefs.GetInt(key + index));
         }
         // Sort is ascending, so Reverse puts the best score at index 0.
         array.Sort();
         array.Reverse();
         print(array);
-        for (index = 0; index < num1; ++index)
-            PlayerPrefs.SetInt(str2 + index, (int) array[index]);
+        for (index = 0; index < count; ++index)
+            PlayerPrefs.SetInt(key + index, (int) array[index]);
     }
 
     public virtual float genShootPower()
@@ -273,10 +273,10 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual string secondsToTimeString(float seconds)
     {
-        int num1 = (int) seconds;
-        int num2 = num1 / 60;
-        int num3 = num1 - num2 * 60;
-        return GameScript.padNumber(num2) + ":" + GameScript.padNumber(num3);
+        int wholeSeconds = (int) seconds;
+        int minutes = wholeSeconds / 60;
+        int secondsOfMinute = wholeSeconds - minutes * 60;
+        return GameScript.padNumber(minutes) + ":" + GameScript.padNumber(secondsOfMinute);
     }
 
     /// <summary>
@@ -326,14 +326,14 @@ public class GameScript : MonoBehaviour
         float y1 = r.y;
         float x2 = r.x + r.width;
         float y2 = r.y + r.height;
-        bool flag = p.x >= x1;
-        if (flag)
-            flag = p.y >= y1;
-        if (flag)
-            flag = p.x <= x2;
-        if (flag)
-            flag = p.y <= y2;
-        return flag;
+        bool inside = p.x >= x1;
+        if (inside)
+            inside = p.y >= y1;
+        if (inside)
+            inside = p.x <= x2;
+        if (inside)
+            inside = p.y <= y2;
+        return inside;
     }
 
     /// <summary>
@@ -362,8 +362,8 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual Vector3 genShootingForce(float F, float pA, float sA)
     {
-        Vector2 vector2 = new Vector2(Mathf.Cos(sA * ((float) Math.PI / 180f)) * F, Mathf.Sin(sA * ((float) Math.PI / 180f)) * F);
-        return new Vector3() { x = Mathf.Sin(pA * ((float) Math.PI / 180f)) * vector2.x, y = vector2.y, z = Mathf.Cos(pA * ((float) Math.PI / 180f)) * vector2.x };
+        Vector2 horizontalAndVertical = new Vector2(Mathf.Cos(sA * Mathf.Deg2Rad) * F, Mathf.Sin(sA * Mathf.Deg2Rad) * F);
+        return new Vector3(Mathf.Sin(pA * Mathf.Deg2Rad) * horizontalAndVertical.x, horizontalAndVertical.y, Mathf.Cos(pA * Mathf.Deg2Rad) * horizontalAndVertical.x);
     }
 
     /// <summary>
@@ -372,8 +372,8 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual Vector3 genShootingVelocity(float V, float pA, float sA)
     {
-        Vector2 vector2 = new Vector2(Mathf.Cos(sA * ((float) Math.PI / 180f)) * V, Mathf.Sin(sA * ((float) Math.PI / 180f)) * V);
-        return new Vector3() { x = Mathf.Sin(pA * ((float) Math.PI / 180f)) * vector2.x, y = vector2.y, z = Mathf.Cos(pA * ((float) Math.PI / 180f)) * vector2.x };
+        Vector2 horizontalAndVertical = new Vector2(Mathf.Cos(sA * Mathf.Deg2Rad) * V, Mathf.Sin(sA * Mathf.Deg2Rad) * V);
+        return new Vector3(Mathf.Sin(pA * Mathf.Deg2Rad) * horizontalAndVertical.x, horizontalAndVertical.y, Mathf.Cos(pA * Mathf.Deg2Rad) * horizontalAndVertical.x);
     }
 
     /// <summary>
@@ -386,17 +386,17 @@ public class GameScript : MonoBehaviour
         // Pending movement flags are cleared first, so a move that was queued does not nudge the
         // player away from the new spot.
         this.clearAllMovements();
-        float num1 = (this.xUpperBound + this.xLowerBound) / 2f;
-        float num2 = (this.zUpperBound + this.zLowerBound) / 2f;
-        float num3 = Mathf.Abs((this.xUpperBound - this.xLowerBound) / 2f);
-        float num4 = Mathf.Abs((this.zUpperBound - this.zLowerBound) / 2f);
+        float xMiddle = (this.xUpperBound + this.xLowerBound) / 2f;
+        float zMiddle = (this.zUpperBound + this.zLowerBound) / 2f;
+        float xHalfRange = Mathf.Abs((this.xUpperBound - this.xLowerBound) / 2f);
+        float zHalfRange = Mathf.Abs((this.zUpperBound - this.zLowerBound) / 2f);
         if (UnityEngine.Random.value < 0.5f)
-            num3 = -num3;
+            xHalfRange = -xHalfRange;
         if (UnityEngine.Random.value < 0.5f)
-            num4 = -num4;
-        float num5 = num3 * UnityEngine.Random.value;
-        float num6 = num4 * UnityEngine.Random.value;
-        this.playerCube.transform.position = new Vector3(num1 + num5, this.playerCube.transform.position.y, num2 + num6);
+            zHalfRange = -zHalfRange;
+        float xOffset = xHalfRange * UnityEngine.Random.value;
+        float zOffset = zHalfRange * UnityEngine.Random.value;
+        this.playerCube.transform.position = new Vector3(xMiddle + xOffset, this.playerCube.transform.position.y, zMiddle + zOffset);
     }
 
     public virtual void initDisplay()
@@ -566,11 +566,9 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual void processGameTouches()
     {
-        bool flag = true;
         for (int i = 0; i < Input.touchCount; ++i)
         {
             Touch touch = Input.GetTouch(i);
-            Vector2 v = this.touchToScreen(touch.position);
             // stacount counts consecutive stationary samples across all touches. Any
             // non-stationary touch resets it.
             if (touch.phase == TouchPhase.Stationary)
@@ -652,8 +650,7 @@ public class GameScript : MonoBehaviour
                 Vector3 handsPosition = this.hands.transform.position;
                 handsPosition.x = touch.position.x / Screen.currentResolution.width * 0.9f - 0.15f;
                 this.hands.transform.position = handsPosition;
-                // flag is always true here, so this only checks whether a ball is held.
-                if (this.hasaball == flag)
+                if (this.hasaball)
                 {
                     Vector3 ballPosition = this.theball.transform.position;
                     ballPosition.x = this.hands.transform.position.x * 2.4f - 0.75f;
@@ -706,11 +703,8 @@ public class GameScript : MonoBehaviour
     /// </summary>
     public virtual float shootDistance()
     {
-        float num1 = this.target.transform.position.x;
-        float y = this.playerCube.transform.position.y;
-        Vector3 position = this.target.transform.position;
-        Vector3 vector3_1 = new Vector3(num1, y, position.z);
-        return Mathf.Abs(Vector3.Distance(vector3_1, this.playerCube.transform.position));
+        Vector3 targetAtPlayerHeight = new Vector3(this.target.transform.position.x, this.playerCube.transform.position.y, this.target.transform.position.z);
+        return Mathf.Abs(Vector3.Distance(targetAtPlayerHeight, this.playerCube.transform.position));
     }
 
     public virtual void FixedUpdate()
@@ -894,9 +888,9 @@ public class GameScript : MonoBehaviour
         // The ball spawns 1 unit above the player cube.
         this.playerup.y = this.playerCube.transform.position.y + 1f;
         GameObject newBall = (GameObject) Instantiate(this.ball, this.playerup, Quaternion.identity);
-        Vector3 vector = this.genShootingVelocity(this.genShootPower(), this.playerCube.transform.eulerAngles.y, this.genShootAngle());
+        Vector3 velocity = this.genShootingVelocity(this.genShootPower(), this.playerCube.transform.eulerAngles.y, this.genShootAngle());
         // A random jitter of ±0.1 on each axis keeps repeated shots from landing identically.
-        newBall.rigidbody.velocity = vector + new Vector3(-0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value);
+        newBall.rigidbody.velocity = velocity + new Vector3(-0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value, -0.1f + 0.2f * UnityEngine.Random.value);
         // Backspin around x scales with power. For example, a power of 27.165 gives 81.5.
         newBall.rigidbody.angularVelocity = new Vector3(this.genShootPower() * 3f, 0.0f, 0.0f);
         GameScript.shotBall = true;

@@ -135,6 +135,8 @@ namespace UnityEngine
 
     public static class Mathf
     {
+        public const float Deg2Rad = (float) Math.PI / 180f;
+
         /// <summary>Interpolates from a to b, with t clamped to 0..1.</summary>
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Math.Clamp(t, 0f, 1f); }
         public static float Sin(float f) { return (float) Math.Sin(f); }
