@@ -19,9 +19,9 @@ Invoke("movein" , 3);
 public void Update () {
 // rotation
 float yAngle = Mathf.Lerp(minimum, maximum, Time.timeSinceLevelLoad/3 );
-     Vector3 x = transform.eulerAngles;
-        x.y = yAngle;
-        transform.eulerAngles = x;
+     Vector3 angles = transform.eulerAngles;
+        angles.y = yAngle;
+        transform.eulerAngles = angles;
 
 // camera movement
 if(move){

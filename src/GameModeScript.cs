@@ -61,9 +61,9 @@ public class GameModeScript : MonoBehaviour {
 
 	public void makeBlipSound() {
 		if(PlayerPrefs.GetInt("sound_setting") != 0){
-			Object bobject = Instantiate(blipSound, transform.position, Quaternion.identity);
+			Object soundObject = Instantiate(blipSound, transform.position, Quaternion.identity);
 			// The blip object is removed after one second.
-			Destroy(bobject, 1);
+			Destroy(soundObject, 1);
 		}
 	}
 

@@ -17,8 +17,8 @@ public class aboveRim : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerExit (Collider other) {
 			if (other.gameObject.tag == "ball") {
-			BasketballScript myPlayer = other.gameObject.GetComponent<BasketballScript>();
-				myPlayer.aboveRim = true;
+			BasketballScript basketball = other.gameObject.GetComponent<BasketballScript>();
+				basketball.aboveRim = true;
 			}
 		}
 		

@@ -129,7 +129,7 @@ foundcurrentscore = false;
 		// in the titles are part of the key.
 		key =  mymode+ "score" ;
     	
-    	GUI.Label(RectAtCenter(180,90,196,32), ""+mymode);
+    	GUI.Label(RectAtCenter(180,90,196,32), mymode);
     	
     	for(i = 0 ; i < count; ++i)
     	{
@@ -205,7 +205,7 @@ else if(Screen.currentResolution.height >=800) // if 4.5"
 		// Set here so the title and list use the large skin; the buttons above use customSkin.
 		GUI.skin = custombig;
     	key =  mymode+ "score" ;
-    	GUI.Label(RectAtCenter(260,110,196,32), ""+mymode);
+    	GUI.Label(RectAtCenter(260,110,196,32), mymode);
         for(i = 0 ; i < count; ++i)
     	{
     		score =   PlayerPrefs.GetInt(key+i)  ;

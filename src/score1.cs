@@ -17,8 +17,8 @@ public class Score1 : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerExit (Collider other) {
 			if (other.gameObject.tag == "ball") {
-			BasketballScript myPlayer = other.gameObject.GetComponent<BasketballScript>();
-				myPlayer.hitScore1 = true;
+			BasketballScript basketball = other.gameObject.GetComponent<BasketballScript>();
+				basketball.hitScore1 = true;
 			}
 		}
 		

@@ -20,8 +20,8 @@ public class Score2 : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerExit (Collider other) {
 			if (other.gameObject.tag == "ball") {
-			BasketballScript myPlayer = other.gameObject.GetComponent<BasketballScript>();
-				myPlayer.hitScore2 = true;
+			BasketballScript basketball = other.gameObject.GetComponent<BasketballScript>();
+				basketball.hitScore2 = true;
 			}
 		}
 		
